@@ -1461,6 +1461,7 @@ public class GUIController : MonoBehaviour
     }
     public void GiveAllWeapons()
     {
+        PlayerWeapons.GetComponent<PlayerWeapons>().GiveAllWeaponsAndAmmo();
     }
 
     /// <summary>
@@ -1508,8 +1509,8 @@ public class GUIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits 5 seconds before showing the game-over panel. temp is a random index in 0-4, the size
-    /// of OverMessages, and is computed here but not used.
+    /// Waits 5 seconds before showing the game-over panel with one of OverMessages, picked by temp,
+    /// a random index in 0-4, the size of OverMessages.
     /// </summary>
     IEnumerator ShowGameOver()
     {
@@ -1528,6 +1529,7 @@ public class GUIController : MonoBehaviour
             GameOverText.SetActive(false);
      
         GameOverPanel.SetActive(true);
+        GameOverMessage.text = OverMessages[temp];
         // Persists the remaining grenades so the next attempt starts with the same count (OnEnable
         // reads "missile").
         PlayerPrefs.SetInt("missile", GrenadeObject.GetComponent<WeaponBehavior>().ammo);

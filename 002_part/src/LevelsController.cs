@@ -178,14 +178,8 @@ public class LevelsController : MonoBehaviour {
 			break;
 		case 25:
 			{
-				// These two lines are overwritten just below, but level 14 stays active alongside
-				// level 3.
 				Player.transform.position = LevelsPosition [10].transform.position;
 				Levels [14].SetActive (true);
-
-                // The later assignment wins, so the player spawns at position 2, not position 10.
-                Player.transform.position = LevelsPosition[2].transform.position;
-                Levels[3].SetActive(true);
 
                 // From here on the skybox swap and hidden directional light give the night look;
                 // nothing in this file restores them.
