@@ -51,15 +51,15 @@ public abstract class GameTest
         return Engine.Objects.First(o => o.name == name);
     }
 
-    // What the commands wrote to standard error, where the ad stand-ins say what they show.
-    protected static string Logged(params string[] commands)
+    // What was written to standard error, where the ad stand-ins say what they show.
+    protected static string Logged(Action action)
     {
         var error = Console.Error;
         var log = new StringWriter();
         Console.SetError(log);
         try
         {
-            Do(commands);
+            action();
         }
         finally
         {
@@ -68,10 +68,11 @@ public abstract class GameTest
         return log.ToString();
     }
 
-    // Plays a level of the level select from its tap-to-play.
+    // Plays a level from its tap-to-play, with the statics that the level select leaves.
     protected static GUIController PlayLevel(int level, int scene = 4)
     {
         LevelManager.sceneNumber = level;
+        Loading.leveltoload = scene;
         Load(scene);
         Do("tap GUIController.OnTaptoPlay");
         return Find<GUIController>();

@@ -56,10 +56,11 @@ public class MenuTests : GameTest
         SavedTimes(DateTime.Now, DateTime.Now);
         Load(0);
         var bonus = Find<DailyBonus>();
-        SavedTimes(DateTime.Now, DateTime.Now.AddSeconds(-130.2));
+        // Saved to the whole second: 2 min 10 s to 2 min 11 s have passed.
+        SavedTimes(DateTime.Now, DateTime.Now.AddSeconds(-130));
         Do("wait 0.1");
-        Assert.Equal("2 : 50", bonus.time.text);
-        Assert.Equal("11 : 57 : 50", bonus.hrstime.text);
+        Assert.Matches("^2 : (50|49)$", bonus.time.text);
+        Assert.Matches("^11 : 57 : (50|49)$", bonus.hrstime.text);
         Assert.True(bonus.freeSpinTImer.activeSelf);
         Assert.False(bonus.freeSPinButton.GetComponent<Button>().enabled);
 
