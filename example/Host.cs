@@ -69,9 +69,8 @@ public static class Host
                 Show(words.Length > 1 ? words[1] : "");
                 break;
             case "prefs":
-                var file = Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt";
-                if (File.Exists(file))
-                    Console.Write(File.ReadAllText(file));
+                if (File.Exists(PlayerPrefs.FilePath))
+                    Console.Write(File.ReadAllText(PlayerPrefs.FilePath));
                 break;
             default:
                 Console.Error.WriteLine("unknown command: " + line);

@@ -397,7 +397,8 @@ namespace UnityEngine
     {
         static Dictionary<string, string> values;
 
-        static string FilePath { get { return Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt"; } }
+        /// <summary>The file the values are kept in, for a host that shows them.</summary>
+        public static string FilePath { get { return Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt"; } }
 
         static Dictionary<string, string> Values
         {
