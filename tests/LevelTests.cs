@@ -23,11 +23,11 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void LevelSetup_Level22OpensTwoObjectsAndLevel25One()
+    public void LevelSetup_Levels22And25OpenTheirOwnObjectAlone()
     {
         LevelManager.sceneNumber = 22;
         Load(4);
-        Assert.Equal(Enumerable.Range(0, 15).Select(i => i == 10 || i == 11), ActiveLevels());
+        Assert.Equal(Enumerable.Range(0, 15).Select(i => i == 11), ActiveLevels());
         Assert.Null(RenderSettings.skybox);
 
         LevelManager.sceneNumber = 25;
@@ -84,6 +84,12 @@ public class LevelTests : GameTest
         Assert.Contains("StartApp interstitial shown", log);
         Do("wait 1");
         Assert.Equal(1350, PlayerPrefs.GetInt("cash"));
+
+        // Level 21 has 60 s: the time star needs 30 s left.
+        gui = PlayLevel(21);
+        Do("kill", "kill", "kill", "wait 12.4");
+        Assert.True(gui.star2.activeSelf);
+        Assert.Equal(1350 + 90, PlayerPrefs.GetInt("cash"));
     }
 
     [Fact]

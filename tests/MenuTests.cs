@@ -64,9 +64,18 @@ public class MenuTests : GameTest
         Assert.True(bonus.freeSpinTImer.activeSelf);
         Assert.False(bonus.freeSPinButton.GetComponent<Button>().enabled);
 
-        SavedTimes(DateTime.Now, DateTime.Now.AddMinutes(-5));
-        Do("wait 0.1");
+        // A later load: an hour and 2 minutes are past the 4 minutes, 5 minutes are not 12 hours.
+        SavedTimes(DateTime.Now, DateTime.Now.AddMinutes(-62));
+        PlayerPrefs.SetString("timeHr", DateTime.Now.AddMinutes(-5).ToString());
+        Load(0);
+        bonus = Find<DailyBonus>();
         Assert.False(bonus.time.gameObject.activeSelf);
+        Assert.Matches("^11 : 54 : ", bonus.hrstime.text);
+        Assert.True(bonus.freeSpinTImer.activeSelf);
+        Assert.False(bonus.freeSPinButton.GetComponent<Button>().enabled);
+
+        SavedTimes(DateTime.Now, DateTime.Now.AddDays(-1).AddMinutes(-2));
+        Do("wait 0.1");
         Assert.False(bonus.freeSpinTImer.activeSelf);
         Assert.True(bonus.freeSPinButton.GetComponent<Button>().enabled);
     }

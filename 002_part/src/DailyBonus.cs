@@ -105,18 +105,16 @@ public class DailyBonus : MonoBehaviour {
 		System.DateTime   nowtime  = System.DateTime.Now;//now time
 		System.TimeSpan difference = nowtime.Subtract (apptimeLast);// find differnce between time elapsed and now
 
-		// Hours, Minutes and Seconds are components of the span, not totals. The countdown shows
-		// only while under mins (4) minutes have passed. Example: 2 min 10 s elapsed shows "11 :
-		// 57 : 50".
-		if (hrs - difference.Hours > 0 && mins - difference.Minutes > 0) {
+		// The countdown shows while under 12 hours have passed, counted in whole hours of the
+		// span's total. Example: 2 min 10 s elapsed shows "11 : 57 : 50".
+		if (hrs - (int)difference.TotalHours >= 0) {
 			hrstime.text = (hrs - difference.Hours).ToString () + " : " + (minsHrs - (difference.Minutes)).ToString () + " : " + (secs - (difference.Seconds)).ToString ();
 			print (secs - (difference.Seconds));
 		} else {
 			freeSpinTImer.SetActive (false);
 		}
-		// The free spin button opens once the minutes component reaches mins, which is 4 minutes
-		// after timeHr.
-		if(mins - difference.Minutes <= 0){	
+		// The free spin button opens once 12 hours have passed since timeHr.
+		if(hrs - (int)difference.TotalHours < 0){	
 			halfdaypassed = true;
 			freeSpinTImer.SetActive (false);
             freeSPinButton.GetComponent<Button>().enabled = true;
@@ -131,14 +129,14 @@ public class DailyBonus : MonoBehaviour {
 		System.DateTime timelsed = System.DateTime.Now;
 		System.TimeSpan diffrencetime = timelsed.Subtract(apptime);
 
-		if (mins - (diffrencetime.Minutes) >= 0) {
+		if (mins - (int)diffrencetime.TotalMinutes >= 0) {
 			// Example: 1 min 15 s since "time" shows "3 : 45". Seconds read 60 minus elapsed, so
 			// they run 1 to 60.
 			time.text = (mins - (diffrencetime.Minutes)).ToString () + " : " + (secs - (diffrencetime.Seconds)).ToString ();
 		} else {
 			time.gameObject.SetActive (false);
 		}
-		if (mins - (diffrencetime.Minutes) <= 0) {//0 minutes completed wait
+		if (mins - (int)diffrencetime.TotalMinutes <= 0) {//0 minutes completed wait
 			halfHourPassed = true;
 		}
 	}

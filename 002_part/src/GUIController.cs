@@ -1042,7 +1042,7 @@ public class GUIController : MonoBehaviour
             if (LevelManager.sceneNumber == 21)
             {
                 int timeReward = 0;
-                if (timer >= 90f)
+                if (timer >= 30f)
                 {
                     timeRewardStar = true;
                     LevelCompleteTimerValue.text = "25";
@@ -1069,7 +1069,7 @@ public class GUIController : MonoBehaviour
             if (LevelManager.sceneNumber == 22)
             {
                 int timeReward = 0;
-                if (timer >= 90f)
+                if (timer >= 30f)
                 {
                     timeRewardStar = true;
                     LevelCompleteTimerValue.text = "25";
@@ -1096,7 +1096,7 @@ public class GUIController : MonoBehaviour
             if (LevelManager.sceneNumber == 23)
             {
                 int timeReward = 0;
-                if (timer >= 90f)
+                if (timer >= 40f)
                 {
                     timeRewardStar = true;
                     LevelCompleteTimerValue.text = "25";
@@ -1469,6 +1469,7 @@ public class GUIController : MonoBehaviour
     /// </summary>
     public void OnStore()
     {
+        Admob.Instance().removeBanner("defaultBanner");
         Time.timeScale = 1;
         Application.LoadLevel(0);
     }

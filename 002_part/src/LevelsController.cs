@@ -147,8 +147,6 @@ public class LevelsController : MonoBehaviour {
 				Levels [9].SetActive (true);
 			}
 			break;
-		// Numbers 21 and 22 share level object 10, so both run in the same layout from different
-		// spawn points.
 		case 21:
 			{
 				Player.transform.position = LevelsPosition [6].transform.position;
@@ -158,9 +156,6 @@ public class LevelsController : MonoBehaviour {
 		case 22:
 			{
 				Player.transform.position = LevelsPosition [7].transform.position;
-				// Both objects stay active together here, unlike every other case, which turns on
-				// a single level.
-				Levels [10].SetActive (true);
 				Levels [11].SetActive (true);
 			}
 			break;

@@ -28,7 +28,7 @@ public class Machine_Gun : MonoBehaviour {
                 RotationSpeed = RotationSpeed + RotationSpeedIncreaseValue + Time.deltaTime;
             else
                 RotationSpeed = RotationSpeedMax;
-        }  else if (RotationSpeed > 0)
+        }  else if (RotationSpeed > RotationSpeedIncreaseValue)
             RotationSpeed = RotationSpeed - RotationSpeedIncreaseValue + Time.deltaTime;
         else
             RotationSpeed = 0;

@@ -31,7 +31,8 @@ public class MainMenuButtonEffects : MonoBehaviour {
 
 		timer -= Time.deltaTime;
 
-		if (timer <= 0) {
+		// The next effect waits until stopAnimation has hidden the last one.
+		if (timer <= 0 && !once) {
 
 			BEffects [index].SetActive (true);
 
@@ -54,7 +55,8 @@ public class MainMenuButtonEffects : MonoBehaviour {
 
 		yield return new WaitForSeconds(2f);
 
-		// Only the first active effect is turned off per run, so others may stay visible.
+		// Only the first active effect is turned off per run; it is the one shown, since the next
+		// waits for this.
 		for (int i = 0; i < BEffects.Length; i++) {
 		
 			if (BEffects [i].gameObject.activeInHierarchy) {
