@@ -41,7 +41,7 @@ public class GUIController : MonoBehaviour
     public Slider healthBar;
     bool gOver;
     public string[] OverMessages;
-    public static bool LevelCompete;
+    public static bool LevelComplete;
     public static bool GameOver;
     public static bool once;
     bool weaponFlag;
@@ -91,7 +91,7 @@ public class GUIController : MonoBehaviour
         timer = 1000f;
         onceTimerOver = true;
         Time.timeScale = 0;
-        LevelCompete = false;
+        LevelComplete = false;
         GameOver = false;
         once = false;
         OverMessages = new string[5];
@@ -396,16 +396,16 @@ public class GUIController : MonoBehaviour
             EneimiesCount.text = string.Empty;
 
         // The win condition is only that the "Enemy" holder has no children left. Scenes without
-        // that tag never reach LevelCompete from here.
+        // that tag never reach LevelComplete from here.
         if (enemys != null && enemys.transform.childCount == 0)
         {
-            LevelCompete = true;
+            LevelComplete = true;
             AudioListener.volume = 0;
         }
 
         // The countdown stops once either end state is set, so the timer value read by the reward
         // code is the time left at the moment of winning.
-        if (!GameOver && !LevelCompete)
+        if (!GameOver && !LevelComplete)
 
         {
             timer -= Time.deltaTime;
@@ -447,7 +447,7 @@ public class GUIController : MonoBehaviour
         // onceLevelComplete is set inside each scene branch, not here. For a sceneNumber outside
         // 1-30 it stays false, so the panel is re-enabled and the levelComplete coroutine restarts
         // every frame.
-        if (LevelCompete && !onceLevelComplete)
+        if (LevelComplete && !onceLevelComplete)
         {
             levelCompletePAnel.SetActive(true);
             StartCoroutine("levelComplete");
