@@ -1510,15 +1510,15 @@ public class GUIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits 5 seconds before showing the game-over panel with one of OverMessages, picked by temp,
-    /// a random index in 0-4, the size of OverMessages.
+    /// Waits 5 seconds before showing the game-over panel with one of OverMessages, picked by
+    /// messageIndex, a random index within the size of OverMessages.
     /// </summary>
     IEnumerator ShowGameOver()
     {
 
 
         yield return new WaitForSeconds(5);
-        int temp = Random.Range(0, 5);
+        int messageIndex = Random.Range(0, OverMessages.Length);
       
         // Whichever of the time-out banner or the game-over text is still visible gets hidden
         // before the panel opens.
@@ -1530,7 +1530,7 @@ public class GUIController : MonoBehaviour
             GameOverText.SetActive(false);
      
         GameOverPanel.SetActive(true);
-        GameOverMessage.text = OverMessages[temp];
+        GameOverMessage.text = OverMessages[messageIndex];
         // Persists the remaining grenades so the next attempt starts with the same count (OnEnable
         // reads "missile").
         PlayerPrefs.SetInt("missile", GrenadeObject.GetComponent<WeaponBehavior>().ammo);
