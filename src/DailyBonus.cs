@@ -126,17 +126,17 @@ public class DailyBonus : MonoBehaviour {
 	{
 		var savedTime = PlayerPrefs.GetString ("time");
 		System.DateTime apptime = System.Convert.ToDateTime (savedTime);
-		System.DateTime timelsed = System.DateTime.Now;
-		System.TimeSpan diffrencetime = timelsed.Subtract(apptime);
+		System.DateTime nowtime = System.DateTime.Now;
+		System.TimeSpan difference = nowtime.Subtract(apptime);
 
-		if (mins - (int)diffrencetime.TotalMinutes >= 0) {
+		if (mins - (int)difference.TotalMinutes >= 0) {
 			// Example: 1 min 15 s since "time" shows "3 : 45". Seconds read 60 minus elapsed, so
 			// they run 1 to 60.
-			time.text = (mins - (diffrencetime.Minutes)).ToString () + " : " + (secs - (diffrencetime.Seconds)).ToString ();
+			time.text = (mins - (difference.Minutes)).ToString () + " : " + (secs - (difference.Seconds)).ToString ();
 		} else {
 			time.gameObject.SetActive (false);
 		}
-		if (mins - (int)diffrencetime.TotalMinutes <= 0) {//0 minutes completed wait
+		if (mins - (int)difference.TotalMinutes <= 0) {//0 minutes completed wait
 			halfHourPassed = true;
 		}
 	}
@@ -149,11 +149,11 @@ public class DailyBonus : MonoBehaviour {
 		System.DateTime nowtime = System.DateTime.Now;//now time
 		Debug.Log ("LastDay: " + apptimeLast);
 		Debug.Log ("CurrDay: " + nowtime);
-		System.TimeSpan diffrence = nowtime.Subtract(apptimeLast);// find differnce between time elapsed and now
-		print(diffrence.Days);
+		System.TimeSpan difference = nowtime.Subtract(apptimeLast);// find differnce between time elapsed and now
+		print(difference.Days);
         //if last time player played is 1 day less than current day then show the daily bonus panel for 7 days.
 
-        if (diffrence.Days > 0 && diffrence.Days <= 1)
+        if (difference.Days > 0 && difference.Days <= 1)
         {
             Debug.Log("New Reward!");
             dayPast = true;
@@ -197,7 +197,7 @@ public class DailyBonus : MonoBehaviour {
         }
         //if last time check is more than a day than restart the daily reward check
        
-            if (diffrence.Days > 1)
+            if (difference.Days > 1)
             {
                 
                 PlayerPrefs.SetString("PlayDate", System.DateTime.Now.ToString());
