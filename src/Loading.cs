@@ -52,17 +52,17 @@ public class Loading : MonoBehaviour {
 		{
 			if (admob.Admob.Instance().isInterstitialReady())
 			{
-				int howclick = PlayerPrefs.GetInt ("medikit");
-				howclick++;
-				PlayerPrefs.SetInt ("medikit", howclick);
+				int medikits = PlayerPrefs.GetInt ("medikit");
+				medikits++;
+				PlayerPrefs.SetInt ("medikit", medikits);
 				admob.Admob.Instance().showInterstitial();
 				admob.Admob.Instance().loadInterstitial();
 			}
             else
             {
-                int howclick = PlayerPrefs.GetInt("medikit");
-                howclick++;
-                PlayerPrefs.SetInt("medikit", howclick);
+                int medikits = PlayerPrefs.GetInt("medikit");
+                medikits++;
+                PlayerPrefs.SetInt("medikit", medikits);
                 StartApp.StartAppWrapper.showAd();
                 StartApp.StartAppWrapper.init();
             }
