@@ -73,9 +73,9 @@ public class SpinWheel : MonoBehaviour {
 		// only shows a message.
 		switch(itemNumber){
 		case 0: //100 gold
-			int gold = PlayerPrefs.GetInt ("gold");
-			gold += 100;
-			PlayerPrefs.SetInt ("gold", gold);
+			int amount = PlayerPrefs.GetInt ("gold");
+			amount += 100;
+			PlayerPrefs.SetInt ("gold", amount);
 			rewardPanel.transform.GetChild(1).GetComponent<Text>().text = ""+prize[itemNumber]+ " 100";
 			rewardPanel.SetActive (true);
 			StartCoroutine (rewardPanelOff ());
@@ -86,49 +86,49 @@ public class SpinWheel : MonoBehaviour {
 			StartCoroutine (rewardPanelOff ());
 			break;
 		case 2: //5 Medikit
-			gold = PlayerPrefs.GetInt ("medikit");
-			gold += 5;
-			PlayerPrefs.SetInt ("medikit", gold);
+			amount = PlayerPrefs.GetInt ("medikit");
+			amount += 5;
+			PlayerPrefs.SetInt ("medikit", amount);
 			rewardPanel.transform.GetChild(1).GetComponent<Text>().text = ""+prize[itemNumber]+ " 5";
 			rewardPanel.SetActive (true);
 			StartCoroutine (rewardPanelOff ());
 			break;
 		case 3: //500 cash
-			gold = PlayerPrefs.GetInt ("cash");
-			gold += 500;
-			PlayerPrefs.SetInt ("cash", gold);
+			amount = PlayerPrefs.GetInt ("cash");
+			amount += 500;
+			PlayerPrefs.SetInt ("cash", amount);
 			rewardPanel.transform.GetChild(1).GetComponent<Text>().text = ""+prize[itemNumber]+ " 500";
 			rewardPanel.SetActive (true);
 			StartCoroutine (rewardPanelOff ());
 			break;
 		case 4: //150 gold
-			gold = PlayerPrefs.GetInt ("gold");
-			gold += 150;
-			PlayerPrefs.SetInt ("gold", gold);
+			amount = PlayerPrefs.GetInt ("gold");
+			amount += 150;
+			PlayerPrefs.SetInt ("gold", amount);
 			rewardPanel.transform.GetChild(1).GetComponent<Text>().text = ""+prize[itemNumber]+ " 150";
 			rewardPanel.SetActive (true);
 			StartCoroutine (rewardPanelOff ());
 			break;
 		case 5: //5 missile
-			gold = PlayerPrefs.GetInt ("missile");
-			gold += 5;
-			PlayerPrefs.SetInt ("missile", gold);
+			amount = PlayerPrefs.GetInt ("missile");
+			amount += 5;
+			PlayerPrefs.SetInt ("missile", amount);
 			rewardPanel.transform.GetChild(1).GetComponent<Text>().text = ""+prize[itemNumber]+ " 5";
 			rewardPanel.SetActive (true);
 			StartCoroutine (rewardPanelOff ());
 			break;
 		case 6: //7 medikit
-			gold = PlayerPrefs.GetInt ("medikit");
-			gold += 7;
-			PlayerPrefs.SetInt ("medikit", gold);
+			amount = PlayerPrefs.GetInt ("medikit");
+			amount += 7;
+			PlayerPrefs.SetInt ("medikit", amount);
 			rewardPanel.transform.GetChild(1).GetComponent<Text>().text = ""+prize[itemNumber]+ " 7";
 			rewardPanel.SetActive (true);
 			StartCoroutine (rewardPanelOff ());
 			break;
 		case 7: //700 cash
-			gold = PlayerPrefs.GetInt ("cash");
-			gold += 700;
-			PlayerPrefs.SetInt ("cash", gold);
+			amount = PlayerPrefs.GetInt ("cash");
+			amount += 700;
+			PlayerPrefs.SetInt ("cash", amount);
 			rewardPanel.transform.GetChild(1).GetComponent<Text>().text = ""+prize[itemNumber]+ " 700";
 			rewardPanel.SetActive (true);
 			StartCoroutine (rewardPanelOff ());
