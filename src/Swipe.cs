@@ -5,7 +5,6 @@ using ControlFreak2;
 
 public partial class Swipe : MonoBehaviour
 {
-	public Swipe () {}
 	public void Start ()
 	{
 		xAngle=0;
