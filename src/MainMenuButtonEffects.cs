@@ -59,7 +59,7 @@ public class MainMenuButtonEffects : MonoBehaviour {
 		// waits for this.
 		for (int i = 0; i < BEffects.Length; i++) {
 		
-			if (BEffects [i].gameObject.activeInHierarchy) {
+			if (BEffects [i].activeInHierarchy) {
 			
 				BEffects [i].SetActive (false);
 				once = false;
